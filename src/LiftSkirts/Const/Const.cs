@@ -1,0 +1,6 @@
+namespace LiftSkirts.Const
+{
+    public class Const
+    {
+    }
+}

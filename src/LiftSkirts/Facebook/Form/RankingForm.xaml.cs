@@ -1,0 +1,20 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using LiftSkirts.Json.Cover;
+using LiftSkirts.Json.Converter;
+using LiftSkirts.Data;
+
+namespace LiftSkirts.Facebook.Form
+{
+    public partial class RankingForm : UserControl
+    {
+        /// <summary>
+        /// Same empty constructor as the other ranking form; its XAML is not loaded.
+        /// </summary>
+        public RankingForm()
+        {
+        }
+    }
+}

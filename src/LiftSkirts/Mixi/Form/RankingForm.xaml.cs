@@ -1,0 +1,21 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using LiftSkirts.Json.Converter.Event;
+using LiftSkirts.Json.Cover;
+using LiftSkirts.Json.Converter;
+using LiftSkirts.Data;
+
+namespace LiftSkirts.Mixi.Form
+{
+    public partial class RankingForm : UserControl
+    {
+        /// <summary>
+        /// Empty constructor: InitializeComponent is not called, so the XAML elements stay unset.
+        /// </summary>
+        public RankingForm()
+        {
+        }
+    }
+}
