@@ -255,9 +255,9 @@ namespace LiftSkirts
                 // one in list order.
                 foreach (var t in InstancesTarget)
                 {
-                    if (t.type == TargetType.Alone)
+                    if (t.type == TargetType.NekomimiMaid)
                     {
-                        // Alone targets are graded by X: 585..600 exclusive is 優, above 570 is 良,
+                        // NekomimiMaid targets are graded by X: 585..600 exclusive is 優, above 570 is 良,
                         // above 560 is 可. The later branches only see X at or below 585 or at or
                         // above 600, so a target at 605 still counts as 良.
                         if (585 < t.position.X && t.position.X < 600)

@@ -4,8 +4,6 @@ using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using LiftSkirts.Screen;
-using LiftSkirts.Sound;
-using GameHelper.Sound;
 using System.Globalization;
 
 namespace LiftSkirts.Screen

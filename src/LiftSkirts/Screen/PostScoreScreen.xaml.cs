@@ -1,8 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using LiftSkirts.Json.Converter.Event;
-using LiftSkirts.Json.Converter;
-using LiftSkirts.Json.Cover;
 using LiftSkirts.Data;
 
 namespace LiftSkirts.Screen

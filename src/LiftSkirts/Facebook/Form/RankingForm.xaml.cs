@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
-using LiftSkirts.Json.Cover;
-using LiftSkirts.Json.Converter;
 using LiftSkirts.Data;
 
 namespace LiftSkirts.Facebook.Form

@@ -10,7 +10,7 @@ namespace LiftSkirts.Sprite.Characters
 {
   public partial class PointItemBig : UserControl
   {
-    private PointItem _model;
+    private LiftSkirts.Model.Characters.PointItem _model;
     private double drawPosY = -1;
     private double drawPosX = -1;
     private TransformGroup tg = new TransformGroup();
@@ -19,7 +19,7 @@ namespace LiftSkirts.Sprite.Characters
     /// Sprite for a point item; it subscribes to the model's Moved event and registers itself on
     /// the model.
     /// </summary>
-    public PointItemBig(PointItem model)
+    public PointItemBig(LiftSkirts.Model.Characters.PointItem model)
     {
       InitializeComponent();
 
@@ -41,28 +41,28 @@ namespace LiftSkirts.Sprite.Characters
       // All colour images start collapsed in the XAML; only the one for the model's colour is
       // shown, and an unlisted colour shows nothing.
       switch(_model.itemColor) {
-        case PointItem.ItemColor.Blue:
+        case LiftSkirts.Model.Characters.PointItem.ItemColor.Blue:
           imageMaruBlue.Visibility = Visibility.Visible;
           break;
-        case PointItem.ItemColor.Cyan:
+        case LiftSkirts.Model.Characters.PointItem.ItemColor.Cyan:
           imageMaruCyan.Visibility = Visibility.Visible;
           break;
-        case PointItem.ItemColor.Green:
+        case LiftSkirts.Model.Characters.PointItem.ItemColor.Green:
           imageMaruGreen.Visibility = Visibility.Visible;
           break;
-        case PointItem.ItemColor.Orange:
+        case LiftSkirts.Model.Characters.PointItem.ItemColor.Orange:
           imageMaruOrange.Visibility = Visibility.Visible;
           break;
-        case PointItem.ItemColor.Red:
+        case LiftSkirts.Model.Characters.PointItem.ItemColor.Red:
           imageMaruRed.Visibility = Visibility.Visible;
           break;
-        case PointItem.ItemColor.Violet:
+        case LiftSkirts.Model.Characters.PointItem.ItemColor.Violet:
           imageMaruViolet.Visibility = Visibility.Visible;
           break;
-        case PointItem.ItemColor.White:
+        case LiftSkirts.Model.Characters.PointItem.ItemColor.White:
           imageMaruWhite.Visibility = Visibility.Visible;
           break;
-        case PointItem.ItemColor.Yellow:
+        case LiftSkirts.Model.Characters.PointItem.ItemColor.Yellow:
           imageMaruYellow.Visibility = Visibility.Visible;
           break;
       }

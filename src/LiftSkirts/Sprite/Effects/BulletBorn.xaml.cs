@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using GameHelper.Sprite.System;
 using LiftSkirts.Model.Effect;
 
 namespace LiftSkirts.Sprite.Effects
