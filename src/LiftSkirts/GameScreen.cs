@@ -367,6 +367,7 @@ namespace LiftSkirts
                     if (currentScore > highestScore)
                     {
                         HighScore._highestScore = string.Format("{0}", currentScore.ToString("N0", System.Globalization.CultureInfo.InvariantCulture));
+                        HighScore.WriteOutHighScore();
                         switcher.Navigate(new Screen.GameOver() { Score = currentScore });
                     }
                     else

@@ -43,8 +43,8 @@ namespace LiftSkirts
         }
 
         /// <summary>
-        /// Any failure, such as no file yet on first run, turns storage off and returns
-        /// DefaultValue; an empty file also gives DefaultValue.
+        /// Any failure turns storage off and returns DefaultValue; with no file yet, as on the first
+        /// run, an empty one is made, which also gives DefaultValue.
         /// </summary>
         public static string ReadHighScore()
         {
@@ -53,7 +53,7 @@ namespace LiftSkirts
                 IsIsolatedStorageEnabled = true;
                 using (IsolatedStorageFile appStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    using (IsolatedStorageFileStream isoFileStream = new IsolatedStorageFileStream(_fileName, FileMode.Open, appStore))
+                    using (IsolatedStorageFileStream isoFileStream = new IsolatedStorageFileStream(_fileName, FileMode.OpenOrCreate, appStore))
                     {
                         using (StreamReader reader = new StreamReader(isoFileStream))
                         {
