@@ -423,7 +423,7 @@ namespace LiftSkirts
 
 
         /// <summary>
-        /// 削除予定のエフェクトとターゲットを削除する
+        /// 削除予定のエフェクト、ターゲットとポイントアイテムを削除する
         /// </summary>
         private void RemoveObjects()
         {
@@ -462,10 +462,16 @@ namespace LiftSkirts
                 Instance.RemoveCharacter(model.usercontrol);
                 InstancesTarget.Remove(model);
             }
-            // The delete lists are cleared only after both loops, since removing from them while
+            foreach(PointItem model in InstancesPointItem2Del)
+            {
+                Instance.RemoveCharacter(model.usercontrol);
+                InstancesPointItem.Remove(model);
+            }
+            // The delete lists are cleared only after the loops, since removing from them while
             // iterating would throw.
             InstancesEffect2Del.Clear();
             InstancesTarget2Del.Clear();
+            InstancesPointItem2Del.Clear();
         }
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
