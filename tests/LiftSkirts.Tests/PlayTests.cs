@@ -38,6 +38,13 @@ namespace LiftSkirts.Tests
             return Named<TextBlock>(plugin, "ScoreText").Text;
         }
 
+        private static void PlayToGameOver(Plugin plugin)
+        {
+            for (int frame = 0; frame < 2000 && !(plugin.Page is GameOver); frame++)
+                plugin.Frame();
+            Assert.IsType<GameOver>(plugin.Page);
+        }
+
         [Fact]
         public void AClickWhileTheFirstTargetIsInTheYuZoneScores1000WhenItsPointLands()
         {
@@ -119,8 +126,7 @@ namespace LiftSkirts.Tests
                 Place(game, TargetType.NekomimiMaid, 590);
                 Click(plugin);
             }
-            for (int frame = 0; frame < 2000 && !(plugin.Page is GameOver); frame++)
-                plugin.Frame();
+            PlayToGameOver(plugin);
             Assert.Equal("3,000", Named<TextBlock>(plugin, "ScoreText").Text);
 
             Assert.True(plugin.Click("BtnToTitle"));
@@ -130,8 +136,7 @@ namespace LiftSkirts.Tests
 
             // A game below the best leaves it as it is.
             StartGame(plugin);
-            for (int frame = 0; frame < 2000 && !(plugin.Page is GameOver); frame++)
-                plugin.Frame();
+            PlayToGameOver(plugin);
             Assert.Equal("0", Named<TextBlock>(plugin, "ScoreText").Text);
             plugin = Start();
             Assert.Equal("3,000", Named<TextBlock>(plugin, "TextBlockHighScore").Text);
