@@ -361,18 +361,18 @@ namespace LiftSkirts
                     PageSwitcher switcher = this.Parent as PageSwitcher;
                     uint currentScore = (uint)score;
                     // The stored high score is formatted with thousands separators in the
-                    // invariant culture, so it is parsed back with AllowThousands. The cast above
-                    // keeps only the low 32 bits of score.
-                    uint highestScore = uint.Parse(HighScore._highestScore, System.Globalization.NumberStyles.AllowThousands);
+                    // invariant culture, so it is parsed back with AllowThousands in that culture.
+                    // The cast above keeps only the low 32 bits of score.
+                    uint highestScore = uint.Parse(HighScore._highestScore, System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture);
                     if (currentScore > highestScore)
                     {
                         HighScore._highestScore = string.Format("{0}", currentScore.ToString("N0", System.Globalization.CultureInfo.InvariantCulture));
                         HighScore.WriteOutHighScore();
-                        switcher.Navigate(new Screen.GameOver() { Score = currentScore });
+                        switcher.Navigate(new Screen.GameOver() { dieReason = dieReason, Score = currentScore, IsNewHighScore = true });
                     }
                     else
                     {
-                        switcher.Navigate(new Screen.GameOver() { dieReason = dieReason, Score = this.score, IsNewHighScore = true });
+                        switcher.Navigate(new Screen.GameOver() { dieReason = dieReason, Score = this.score });
                     }
                 }
             }

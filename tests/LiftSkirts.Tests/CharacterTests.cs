@@ -89,6 +89,8 @@ namespace LiftSkirts.Tests
             Assert.Equal(401.15, lowest, 6);
             Assert.Equal(143.85, robot.position.Y, 6);
             Assert.InRange(robot.position.X, 280, 322.1);
+            foreach (PointItem dropped in game.InstancesPointItem)
+                Assert.IsType(dropped.ItemSize == PointItem.ItemSizeType.Big ? typeof(Sprite.Characters.PointItemBig) : typeof(Sprite.Characters.PointItem), dropped.usercontrol);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -128,16 +129,28 @@ namespace LiftSkirts.Tests
             }
             PlayToGameOver(plugin);
             Assert.Equal("3,000", Named<TextBlock>(plugin, "ScoreText").Text);
+            Assert.True(((GameOver)plugin.Page).IsNewHighScore);
 
             Assert.True(plugin.Click("BtnToTitle"));
             Assert.Equal("3,000", Named<TextBlock>(plugin, "TextBlockHighScore").Text);
             plugin = Start();
             Assert.Equal("3,000", Named<TextBlock>(plugin, "TextBlockHighScore").Text);
 
-            // A game below the best leaves it as it is.
-            StartGame(plugin);
-            PlayToGameOver(plugin);
+            // A game below the best leaves it as it is, on a machine whose culture groups digits
+            // with another separator too.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                StartGame(plugin);
+                PlayToGameOver(plugin);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
             Assert.Equal("0", Named<TextBlock>(plugin, "ScoreText").Text);
+            Assert.False(((GameOver)plugin.Page).IsNewHighScore);
             plugin = Start();
             Assert.Equal("3,000", Named<TextBlock>(plugin, "TextBlockHighScore").Text);
         }

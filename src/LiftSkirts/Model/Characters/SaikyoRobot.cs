@@ -118,15 +118,14 @@ namespace LiftSkirts.Model.Characters
                 }
 
                 System.Windows.Controls.UserControl tmpi;
-                // An even roll uses the PointItem sprite though ItemSize is Big, and an odd roll
-                // uses PointItemBig; size and sprite class are paired opposite to their names.
+                // An even roll (ItemSize Big) uses the PointItemBig sprite, an odd roll the PointItem one.
                 if( num % 2 == 0  )
                 {
-                    tmpi = new LiftSkirts.Sprite.Characters.PointItem( i );
+                    tmpi = new LiftSkirts.Sprite.Characters.PointItemBig( i );
                 }
                 else
                 {
-                    tmpi = new LiftSkirts.Sprite.Characters.PointItemBig( i );
+                    tmpi = new LiftSkirts.Sprite.Characters.PointItem( i );
                 }
 
                 GameScreen.Instance.InstancesPointItem.Add( i );
