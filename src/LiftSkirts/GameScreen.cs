@@ -258,8 +258,7 @@ namespace LiftSkirts
                     if (t.type == TargetType.NekomimiMaid)
                     {
                         // NekomimiMaid targets are graded by X: 585..600 exclusive is 優, above 570 is 良,
-                        // above 560 is 可. The later branches only see X at or below 585 or at or
-                        // above 600, so a target at 605 still counts as 良.
+                        // above 560 is 可. A target at or past 600 has left the zone and is not graded.
                         if (585 < t.position.X && t.position.X < 600)
                         {
                             isHit = true;
@@ -276,7 +275,7 @@ namespace LiftSkirts
                             AddEffect(effectUC);
                             Play(SETYPE.Hit1);
                         }
-                        else if (t.position.X > 570)
+                        else if (570 < t.position.X && t.position.X < 600)
                         {
                             isHit = true;
                             resultType = EffectGetPointType.良;
@@ -289,7 +288,7 @@ namespace LiftSkirts
                             AddEffect(effectUC);
                             Play(SETYPE.Hit2);
                         }
-                        else if (t.position.X > 560)
+                        else if (560 < t.position.X && t.position.X <= 570)
                         {
                             isHit = true;
                             resultType = EffectGetPointType.可;
@@ -517,11 +516,15 @@ namespace LiftSkirts
             }
             
             // Each sound gets its own MediaElement so overlapping effects can play at the same
-            // time; MediaEnded takes it out of LayoutRoot again. Every call passes the same shared
-            // Stream for a given sound type.
+            // time; MediaEnded or MediaFailed takes it out of LayoutRoot again. Each play reads its
+            // own copy of the sound type's shared Stream, from its start.
             var me = new MediaElement();
             me.Volume = 0.3;
-            me.SetSource(sound);
+            var copy = new MemoryStream();
+            sound.Position = 0;
+            sound.CopyTo(copy);
+            copy.Position = 0;
+            me.SetSource(copy);
             me.MediaEnded += new RoutedEventHandler(me_MediaEnded);
             this.LayoutRoot.Children.Add(me);
             me.MediaFailed += new EventHandler<ExceptionRoutedEventArgs>(me_MediaFailed);
@@ -531,6 +534,7 @@ namespace LiftSkirts
 
         void me_MediaFailed(object sender, ExceptionRoutedEventArgs e)
         {
+            this.LayoutRoot.Children.Remove(sender as MediaElement);
         }
 
         void me_MediaEnded(object sender, RoutedEventArgs e)

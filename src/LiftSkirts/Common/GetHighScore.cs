@@ -43,7 +43,7 @@ namespace LiftSkirts.Common
 
 	    public void Get(string userid)
 	    {
-		    string cgiget = "?id=" + userid;
+		    string cgiget = "?id=" + Uri.EscapeDataString(userid);
 			Uri wurl = new Uri(cginame + cgiget, UriKind.RelativeOrAbsolute);
 		    this.client.DownloadStringAsync(wurl);
 	    }

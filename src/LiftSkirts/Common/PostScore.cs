@@ -91,7 +91,7 @@ namespace LiftSkirts.Common
             // 連結させた文字列をSHA1でハッシュ化し、大文字の16進文字列にする。
             string enc = GetSHA1Hash(cat);
             // スコアを送信
-            string data = String.Format("name={0}&score={1}&hoge={2}", id, score, enc);
+            string data = String.Format("name={0}&score={1}&hoge={2}", Uri.EscapeDataString(id), Uri.EscapeDataString(score), enc);
 	        client.UploadStringAsync(new Uri(cginame, UriKind.Relative), "POST", data);
         }
 
