@@ -8,7 +8,7 @@ using Xunit;
 
 namespace LiftSkirts.Tests
 {
-    // Jobs 11, 12 and 13: the player's keys, the robot and its point items, the stage data.
+    // The player's keys, the robot and its point items, the stage data.
     public class CharacterTests : GameTest
     {
         [Fact]

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace LiftSkirts.Tests
 {
-    // Job 10: circle/circle, rect/rect, circle/segment and chained shapes.
+    // Circle/circle, rect/rect, circle/segment and chained shapes.
     public class CollisionTests
     {
         private static GameHelper.Model.Object At(double x, double y)

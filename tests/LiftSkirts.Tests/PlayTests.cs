@@ -10,7 +10,7 @@ using Xunit;
 
 namespace LiftSkirts.Tests
 {
-    // Jobs 3, 4, 5 and 7: grading a click, the game's end, the best score kept, the sounds.
+    // Grading a click, the game's end, the best score kept, the sounds.
     public class PlayTests : GameTest
     {
         /// <summary>Puts a standing target of the given type at x, as GameScreen.Update puts its own.</summary>

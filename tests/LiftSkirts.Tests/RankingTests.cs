@@ -11,7 +11,7 @@ using Xunit;
 
 namespace LiftSkirts.Tests
 {
-    // Jobs 8 and 9: posting a score from FormPostingHighScore and fetching the best score, through
+    // Posting a score from FormPostingHighScore and fetching the best score, through
     // the ranking server stand-in on a free loopback port.
     public class RankingTests : GameTest
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace LiftSkirts.Tests
 {
-    // Jobs 1, 2 and 6: the start, a game's start and the way back to Title.
+    // The start, a game's start and the way back to Title.
     public class StartTests : GameTest
     {
         [Fact]
