@@ -25,11 +25,11 @@ namespace GameHelper.Collisions {
       }
 
       if(a is CollisionCircle && b is CollisionSegment) {
-        ishit = IsHitSegmentCircle((CollisionCircle)(a as CollisionCircle), (CollisionSegment)(b as CollisionSegment));
+        ishit = IsHitSegmentCircle((CollisionCircle)a, (CollisionSegment)b);
       }
 
       if(b is CollisionCircle && a is CollisionSegment) {
-        ishit = IsHitSegmentCircle((CollisionCircle)(b as CollisionCircle), (CollisionSegment)(a as CollisionSegment));
+        ishit = IsHitSegmentCircle((CollisionCircle)b, (CollisionSegment)a);
       }
 
       // Walks b's chain first, then a's, and stops at the first hit, so every shape in one chain

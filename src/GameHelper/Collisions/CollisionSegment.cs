@@ -21,19 +21,18 @@ namespace GameHelper.Collisions
             a = new Point();
             b = new Point();
 
-            // radian and degree hold the cosine and sine of angle.
-            double radian = Math.Cos(this.angle);
-            double degree = Math.Sin(this.angle);
+            double cos = Math.Cos(this.angle);
+            double sin = Math.Sin(this.angle);
 
-            double length = this.length / 2;
+            double halfLength = this.length / 2;
 
             // Ends sit half the length either side of the owner: length 10 at angle 0 puts them 5
             // left and right.
-            a.X = this.Owner.position.X + (radian * length);
-            a.Y = this.Owner.position.Y + (degree * length);
+            a.X = this.Owner.position.X + (cos * halfLength);
+            a.Y = this.Owner.position.Y + (sin * halfLength);
 
-            b.X = this.Owner.position.X - (radian * length);
-            b.Y = this.Owner.position.Y - (degree * length);
+            b.X = this.Owner.position.X - (cos * halfLength);
+            b.Y = this.Owner.position.Y - (sin * halfLength);
         }
     }
 }
