@@ -96,7 +96,7 @@ namespace LiftSkirts.Common
                 }
                 else
                 {
-                    HighScore._highestScore = String.Format("{0}", list[0].highScore.ToString("N0", CultureInfo.InvariantCulture));
+                    HighScore._highestScore = list[0].highScore.ToString("N0", CultureInfo.InvariantCulture);
                     OnSuccess(list[0].highScore);
                 }
             }

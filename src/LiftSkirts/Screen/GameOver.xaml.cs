@@ -26,7 +26,7 @@ namespace LiftSkirts.Screen
                 score = value;
                 // Invariant culture keeps the group separator fixed, e.g. 1234567 shows as
                 // "1,234,567".
-                ScoreText.Text = ScoreText.Text = score.ToString("N0", CultureInfo.InvariantCulture).ToString();
+                ScoreText.Text = score.ToString("N0", CultureInfo.InvariantCulture);
             }
         }
 
