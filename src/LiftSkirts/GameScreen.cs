@@ -181,7 +181,7 @@ namespace LiftSkirts
             status = Status.Start;
         }
 
-        private void ToBeGamimg()
+        private void ToBeGaming()
         {
             substatus = 0;
             status = Status.Gaming;
@@ -318,8 +318,8 @@ namespace LiftSkirts
                     // Angle is spread over roughly -0.2..2.94 radians, so the point effect leaves
                     // at speed 10 in a mostly downward half-circle (screen Y grows downward).
                     double random_rad = random.NextDouble() * Math.PI * 1 - 0.2;
-                    effect.velocity.X = 10 * Math.Cos(random_rad);
-                    effect.velocity.Y = 10 * Math.Sin(random_rad);
+                    effect.velocity.X = EffectGetPoint.speed * Math.Cos(random_rad);
+                    effect.velocity.Y = EffectGetPoint.speed * Math.Sin(random_rad);
                     Sprite.Effects.EffectGetPoint  effectUC = new Sprite.Effects.EffectGetPoint(effect);
                     InstancesEffect.Add(effect);
                     AddEffect(effectUC);
@@ -365,7 +365,7 @@ namespace LiftSkirts
                     uint highestScore = uint.Parse(HighScore._highestScore, System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture);
                     if (currentScore > highestScore)
                     {
-                        HighScore._highestScore = string.Format("{0}", currentScore.ToString("N0", System.Globalization.CultureInfo.InvariantCulture));
+                        HighScore._highestScore = currentScore.ToString("N0", System.Globalization.CultureInfo.InvariantCulture);
                         HighScore.WriteOutHighScore();
                         switcher.Navigate(new Screen.GameOver() { dieReason = dieReason, Score = currentScore, IsNewHighScore = true });
                     }
@@ -386,7 +386,7 @@ namespace LiftSkirts
 
                 if (substatus == 60)
                 {
-                    ToBeGamimg();
+                    ToBeGaming();
                 }
             }
 
@@ -395,7 +395,7 @@ namespace LiftSkirts
             else
                 substatus = 0;
 
-            ScoreText.Text = string.Format("{0}", score.ToString("N0", System.Globalization.CultureInfo.InvariantCulture));
+            ScoreText.Text = score.ToString("N0", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public void AddForeground(UserControl usercontrol)
