@@ -60,20 +60,20 @@ namespace LiftSkirts.Model.Characters
             {
                 elapse = 0;
 
-                PointItem i = new PointItem();
+                PointItem item = new PointItem();
 
                 // Horizontal speed 1 to 5.2, vertical 0.1 to 2.1; a coin flip then picks the
                 // horizontal direction.
-                i.velocity.X = GameHelper.RandomCreator.randomInstance.NextDouble() * 4.2 + 1;
-                i.velocity.Y = GameHelper.RandomCreator.randomInstance.NextDouble() * 2 + 0.1;
+                item.velocity.X = GameHelper.RandomCreator.randomInstance.NextDouble() * 4.2 + 1;
+                item.velocity.Y = GameHelper.RandomCreator.randomInstance.NextDouble() * 2 + 0.1;
 
-                i.position.X = this.position.X;
-                i.position.Y = this.position.Y;
+                item.position.X = this.position.X;
+                item.position.Y = this.position.Y;
 
                 int num = GameHelper.RandomCreator.randomInstance.Next( 2 );
                 if( num == 0 )
                 {
-                    i.velocity.X = -i.velocity.X;
+                    item.velocity.X = -item.velocity.X;
                 }
 
                 // One roll of 0 to 15 decides both size and colour: even numbers give Big, and num
@@ -82,54 +82,54 @@ namespace LiftSkirts.Model.Characters
 
                 if( num % 2 == 0 )
                 {
-                    i.ItemSize = PointItem.ItemSizeType.Big;
+                    item.ItemSize = PointItem.ItemSizeType.Big;
                 }
                 else
                 {
-                    i.ItemSize = PointItem.ItemSizeType.Small;
+                    item.ItemSize = PointItem.ItemSizeType.Small;
                 }
 
                 switch( num % 8 )
                 {
                     case 0:
-                        i.itemColor = PointItem.ItemColor.Blue;
+                        item.itemColor = PointItem.ItemColor.Blue;
                         break;
                     case 1:
-                        i.itemColor = PointItem.ItemColor.Cyan;
+                        item.itemColor = PointItem.ItemColor.Cyan;
                         break;
                     case 2:
-                        i.itemColor = PointItem.ItemColor.Green;
+                        item.itemColor = PointItem.ItemColor.Green;
                         break;
                     case 3:
-                        i.itemColor = PointItem.ItemColor.Orange;
+                        item.itemColor = PointItem.ItemColor.Orange;
                         break;
                     case 4:
-                        i.itemColor = PointItem.ItemColor.Red;
+                        item.itemColor = PointItem.ItemColor.Red;
                         break;
                     case 5:
-                        i.itemColor = PointItem.ItemColor.Violet;
+                        item.itemColor = PointItem.ItemColor.Violet;
                         break;
                     case 6:
-                        i.itemColor = PointItem.ItemColor.White;
+                        item.itemColor = PointItem.ItemColor.White;
                         break;
                     case 7:
-                        i.itemColor = PointItem.ItemColor.Yellow;
+                        item.itemColor = PointItem.ItemColor.Yellow;
                         break;
                 }
 
-                System.Windows.Controls.UserControl tmpi;
+                System.Windows.Controls.UserControl sprite;
                 // An even roll (ItemSize Big) uses the PointItemBig sprite, an odd roll the PointItem one.
                 if( num % 2 == 0  )
                 {
-                    tmpi = new LiftSkirts.Sprite.Characters.PointItemBig( i );
+                    sprite = new LiftSkirts.Sprite.Characters.PointItemBig( item );
                 }
                 else
                 {
-                    tmpi = new LiftSkirts.Sprite.Characters.PointItem( i );
+                    sprite = new LiftSkirts.Sprite.Characters.PointItem( item );
                 }
 
-                GameScreen.Instance.InstancesPointItem.Add( i );
-                GameScreen.Instance.AddCharacter( tmpi );
+                GameScreen.Instance.InstancesPointItem.Add( item );
+                GameScreen.Instance.AddCharacter( sprite );
 
 
 
