@@ -69,7 +69,6 @@ namespace LiftSkirts.Common
 
         public static string GetSHA1Hash(string val)
         {
-            System.Text.Encoding.Unicode.GetEncoder();
             //文字列をbyte型配列に変換
             byte[] bs = Encoding.UTF8.GetBytes(val);
             SHA1 SHA1 = new SHA1Managed();
@@ -86,12 +85,12 @@ namespace LiftSkirts.Common
         public void Post(string id, string score)
         {
             // 3つを連結させた文字列を送信する。この時、比較対象の文字列はそのままでは生で送ること
-            string str = "YOUR_SCORE_SALT_HERE";
-            string cat = id + ":" + score + ":" + str;
+            string salt = "YOUR_SCORE_SALT_HERE";
+            string cat = id + ":" + score + ":" + salt;
             // 連結させた文字列をSHA1でハッシュ化し、大文字の16進文字列にする。
-            string enc = GetSHA1Hash(cat);
+            string hash = GetSHA1Hash(cat);
             // スコアを送信
-            string data = String.Format("name={0}&score={1}&hoge={2}", Uri.EscapeDataString(id), Uri.EscapeDataString(score), enc);
+            string data = String.Format("name={0}&score={1}&hoge={2}", Uri.EscapeDataString(id), Uri.EscapeDataString(score), hash);
 	        client.UploadStringAsync(new Uri(cginame, UriKind.Relative), "POST", data);
         }
 
