@@ -10,7 +10,7 @@ namespace LiftSkirts
     public class HighScore
     {
         private const string DefaultValue = "2,000";
-        private static string dummy = DefaultValue;
+        private static string inMemoryHighScore = DefaultValue;
         private static bool IsIsolatedStorageEnabled = false;
         public static readonly string _fileName = @"yukkuri02_highscore.txt";
 
@@ -38,7 +38,7 @@ namespace LiftSkirts
             }
             else
             {
-                dummy = _highestScore;
+                inMemoryHighScore = _highestScore;
             }
         }
 
