@@ -31,7 +31,7 @@ namespace LiftSkirts.Model.Characters
     private bool IsJump = false;
     private double posY = 0.0;
 
-    #region contructor
+    #region constructor
 
     public Cirno()
     {
